@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Both methods are empty, so this component has no effect.
+/// </summary>
+public class ParticleStop : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+	// Update is called once per frame
+	void Update()
+    {
+    }
+}
