@@ -1,0 +1,55 @@
+// Stand-in for the Unity engine: Material, Camera, Rigidbody, Collision, Collider, Animator, AudioSource, AudioClip.
+// Nothing is rendered or played, and there is no physics beyond AddForce changing velocity.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Material : Object
+    {
+    }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView = 60;
+    }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity;
+        public bool useGravity = true;
+        public bool isKinematic;
+        public float mass = 1;
+
+        public void AddForce(Vector3 force) => velocity += force / mass;
+    }
+
+    public class Collision
+    {
+        public GameObject gameObject { get; internal set; }
+        public Vector3 impactForceSum { get; internal set; }
+    }
+
+    public class Collider : Component
+    {
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+
+        public void SetFloat(string name, float value) => floats[name] = value;
+        public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0;
+    }
+
+    public class AudioClip : Object
+    {
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public bool isPlaying { get; private set; }
+
+        public void Play() => isPlaying = true;
+        public void PlayOneShot(AudioClip clip) { }
+    }
+}
