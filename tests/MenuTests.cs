@@ -7,8 +7,7 @@ public class MenuTests : GameTest
     public void MainMenuShowsTheSavedLevelAndPlayKeepsItOrSavesOne()
     {
         PlayerPrefs.SetInt("Level", 4);
-        var menu = Obj("Menu").AddComponent<Menu>();
-        menu.BtnText = Label();
+        Menu menu = Scenes.MainMenu();
         Host.Frame(0.02f);
         Assert.Equal("LeveL : 4", menu.BtnText.text);
 

@@ -14,6 +14,8 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
 
+        public override string ToString() => name + " (" + GetType().FullName + ")";
+
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component).gameObject;
