@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Area selection screen. The highlighted area is read from and written to the "vehicle" key: 0
+/// Area selection screen. The highlighted area is read from and written to the "Environment" key: 0
 /// residential, 1 lakeside, 2 skyscrapers.
 /// </summary>
 public class LevelController : MonoBehaviour {
@@ -32,13 +32,13 @@ public class LevelController : MonoBehaviour {
 	public AudioSource audio;
 
 	void Start () {
-		if(PlayerPrefs.GetInt("vehicle")==0){
+		if(PlayerPrefs.GetInt("Environment")==0){
 			residentail.GetComponent<RectTransform>().localScale = new Vector3(0.53f, 0.53f, 0.5f);
 			skyscrapers.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 			lakeside.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 
 		}
-		else if(PlayerPrefs.GetInt("vehicle")==1){
+		else if(PlayerPrefs.GetInt("Environment")==1){
 			residentail.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 			lakeside.GetComponent<RectTransform>().localScale = new Vector3(0.53f, 0.53f, 0.5f);
 			skyscrapers.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
@@ -91,7 +91,7 @@ public class LevelController : MonoBehaviour {
 	}
 
 	public void Residential(){
-		PlayerPrefs.SetInt("vehicle",0);
+		PlayerPrefs.SetInt("Environment",0);
 		residentail.GetComponent<RectTransform>().localScale = new Vector3(0.53f, 0.53f, 0.5f);
 		skyscrapers.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 		lakeside.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
@@ -125,7 +125,7 @@ public class LevelController : MonoBehaviour {
 			}
 		}
 		else{
-			PlayerPrefs.SetInt("vehicle",2);
+			PlayerPrefs.SetInt("Environment",2);
 			residentail.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 			skyscrapers.GetComponent<RectTransform>().localScale = new Vector3(0.53f, 0.53f, 0.5f);
 			lakeside.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
@@ -159,7 +159,7 @@ public class LevelController : MonoBehaviour {
 			}
 		}
 		else{
-			PlayerPrefs.SetInt("vehicle",1);
+			PlayerPrefs.SetInt("Environment",1);
 			residentail.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 			skyscrapers.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 			lakeside.GetComponent<RectTransform>().localScale = new Vector3(0.53f, 0.53f, 0.5f);
@@ -221,7 +221,7 @@ public class LevelController : MonoBehaviour {
 			PlayerPrefs.SetInt("YourTotalScore" , PlayerPrefs.GetInt("YourTotalScore")-price);
 			if(environment==2){
 				PlayerPrefs.SetInt("LakeSide",1);
-				PlayerPrefs.SetInt("vehicle",1);
+				PlayerPrefs.SetInt("Environment",1);
 				LockLakeSide.SetActive(false);
 				residentail.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 				skyscrapers.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
@@ -229,7 +229,7 @@ public class LevelController : MonoBehaviour {
 			}
 			else{
 				PlayerPrefs.SetInt("SkyScapers",1);
-				PlayerPrefs.SetInt("vehicle",2);
+				PlayerPrefs.SetInt("Environment",2);
 				LockSkyScrapers.SetActive(false);
 				residentail.GetComponent<RectTransform>().localScale = new Vector3(0.47f, 0.47f, 0.5f);
 				skyscrapers.GetComponent<RectTransform>().localScale = new Vector3(0.53f, 0.53f, 0.5f);
