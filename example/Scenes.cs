@@ -80,6 +80,7 @@ public static class Scenes
         public TimeScript timer;
         public targetDistance distance;
         public animationenable arrest;
+        public WaypointSystem marker;
         public GameObject[] enemies = new GameObject[11];
     }
 
@@ -134,7 +135,7 @@ public static class Scenes
         Add<policelights2>(race.light);
         Add<LightsEffects>(race.light);
         GameObject marker = Obj("Waypoints");
-        marker.AddComponent<WaypointSystem>();
+        chase.marker = marker.AddComponent<WaypointSystem>();
         Add<waypointscheck>(marker).obj = c;
         chase.distance = Add<targetDistance>(Obj("Distance"));
         chase.distance.obj = c;

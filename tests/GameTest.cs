@@ -21,5 +21,36 @@ public abstract class GameTest
 
     protected static T Add<T>(string name = "object") where T : MonoBehaviour, new() => Scenes.Add<T>(Obj(name));
 
-    protected static Text Label() => Obj("label").AddComponent<Text>();
+    protected static GameObject Player()
+    {
+        GameObject player = Obj("van");
+        player.tag = "Player";
+        player.AddComponent<RCCCarControllerV2>();
+        return player;
+    }
+
+    protected static void Set(object target, string field, object value) => target.GetType().GetField(field).SetValue(target, value);
+
+    protected static Vector3 Scale(GameObject tile) => tile.GetComponent<RectTransform>().localScale;
+
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
+    }
+
+    /// <summary>The chase scene for a level at the given position; without the race start the timer runs at once.</summary>
+    protected static Scenes.Chase Chase(PlayerPosition position, int time = 60, bool raceStart = true)
+    {
+        LevelManager.Instance.currentLevel = Scenes.Level(position, time);
+        Scenes.Chase chase = Scenes.ChaseScene();
+        chase.start.enabled = raceStart;
+        return chase;
+    }
+
+    /// <summary>Runs frames through the slowed intro and the countdown until the pause button shows.</summary>
+    protected static void StartRace(Scenes.Chase chase)
+    {
+        for (int frame = 0; frame < 1000 && !chase.start.pauseBtn.activeSelf; frame++)
+            Host.Frame(Time.timeScale < 0.1f ? 0.5f : 0.05f);
+    }
 }
