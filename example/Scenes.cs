@@ -42,7 +42,7 @@ public static class Scenes
         return script;
     }
 
-    static void Set(object target, string field, object value) => target.GetType().GetField(field).SetValue(target, value);
+    public static void Set(object target, string field, object value) => target.GetType().GetField(field).SetValue(target, value);
 
     /// <summary>A level entry as the area screen's inspector holds it.</summary>
     public static LevelManager Level(PlayerPosition position, int time)
@@ -77,7 +77,6 @@ public static class Scenes
     {
         public CustomController controller;
         public ATGameStart start;
-        public TimeScript timer;
         public targetDistance distance;
         public animationenable arrest;
         public WaypointSystem marker;
@@ -139,9 +138,10 @@ public static class Scenes
         Add<waypointscheck>(marker).obj = c;
         chase.distance = Add<targetDistance>(Obj("Distance"));
         chase.distance.obj = c;
-        chase.timer = Add<TimeScript>(Obj("Timer"));
+        Add<TimeScript>(Obj("Timer"));
         chase.arrest = Add<animationenable>(Obj("Arrest"));
         chase.arrest.obj = c;
+        chase.arrest.policeCar1.transform.position = new Vector3(105, 0, 150);
         game.SetActive(true);
         return chase;
     }

@@ -29,8 +29,6 @@ public abstract class GameTest
         return player;
     }
 
-    protected static void Set(object target, string field, object value) => target.GetType().GetField(field).SetValue(target, value);
-
     protected static Vector3 Scale(GameObject tile) => tile.GetComponent<RectTransform>().localScale;
 
     protected static void Near(Vector3 expected, Vector3 actual)

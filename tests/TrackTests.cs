@@ -13,9 +13,9 @@ public class TrackTests : GameTest
         {
             GameObject start = Obj("pos" + i);
             start.transform.position = new Vector3(100 * i, 0, 0);
-            Set(track, "pos" + i, start);
+            Scenes.Set(track, "pos" + i, start);
             ((GameObject)track.GetType().GetField("enemyCar" + i).GetValue(track)).AddComponent<splineMove>();
-            Set(track, i == 2 ? "path2nd" : "path" + i, Obj("path" + i, false).AddComponent<PathManager>());
+            Scenes.Set(track, i == 2 ? "path2nd" : "path" + i, Obj("path" + i, false).AddComponent<PathManager>());
         }
         return track;
     }

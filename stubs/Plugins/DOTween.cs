@@ -33,12 +33,6 @@ namespace DG.Tweening
         public float fullPosition { get => position(); set => seek(value); }
     }
 
-    public class Tweener : Tween
-    {
-        internal Tweener(Func<float> length, Func<float> position, Action<float> seek, Func<bool> playing)
-            : base(length, position, seek, playing) { }
-    }
-
     public static class TweenSettingsExtensions
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween => t;
@@ -52,12 +46,12 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
-        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
+        public static Tween DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
         {
             var driver = target.gameObject.AddComponent<RotateTween>();
             driver.by = endValue;
             driver.duration = duration;
-            return driver.tween = new Tweener(() => duration, () => driver.elapsed, driver.Seek,
+            return driver.tween = new Tween(() => duration, () => driver.elapsed, driver.Seek,
                 () => driver && driver.elapsed < driver.tween.Duration());
         }
     }
@@ -66,7 +60,7 @@ namespace DG.Tweening
     {
         internal Vector3 by;
         internal float duration, elapsed;
-        internal Tweener tween;
+        internal Tween tween;
 
         void Update() => Seek(elapsed + Time.deltaTime);
 

@@ -19,7 +19,7 @@ namespace SWS
         public float speed = 5;
         /// <summary>Starts from where the object stands rather than at the first waypoint.</summary>
         public bool moveToPath;
-        public Tweener tween;
+        public Tween tween;
         /// <summary>Called when any mover reaches the end of its path.</summary>
         public static Action onEndDelegate;
 
@@ -39,7 +39,7 @@ namespace SWS
             foreach (Transform point in pathContainer.waypoints) points.Add(point.position);
             paused = false;
             Place(0);
-            tween = new Tweener(() => Length() / speed, () => travelled / speed, seconds => Place(seconds * speed),
+            tween = new Tween(() => Length() / speed, () => travelled / speed, seconds => Place(seconds * speed),
                 () => !paused && travelled < Length());
         }
 

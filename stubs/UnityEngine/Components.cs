@@ -18,9 +18,9 @@ namespace UnityEngine
         public Vector3 velocity;
         public bool useGravity = true;
         public bool isKinematic;
-        public float mass = 1;
 
-        public void AddForce(Vector3 force) => velocity += force / mass;
+        /// <summary>A unit mass: the force is added to the velocity at once.</summary>
+        public void AddForce(Vector3 force) => velocity += force;
     }
 
     public class Collision

@@ -130,10 +130,8 @@ namespace UnityEngine
         /// <summary>Calls a message by name; one that returns IEnumerator runs as a coroutine.</summary>
         internal static void Call(MonoBehaviour b, string message, params object[] arguments)
         {
-            MethodInfo method = null;
-            for (Type t = b.GetType(); method == null && t != typeof(MonoBehaviour); t = t.BaseType)
-                method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
-                    null, arguments.Select(a => a.GetType()).ToArray(), null);
+            MethodInfo method = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+                null, arguments.Select(a => a.GetType()).ToArray(), null);
             if (method == null) return;
             try
             {

@@ -16,13 +16,13 @@ namespace UnityEngine
 
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static GameObject Instantiate(GameObject source, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.transform.localScale = source.transform.localScale;
+            copy.SetActive(false);
             foreach (Component part in source.components.Where(c => !(c is Transform)).ToList())
             {
                 var clone = (Component)part.MemberwiseClone();
@@ -31,7 +31,7 @@ namespace UnityEngine
                 copy.Attach(clone);
             }
             copy.SetActive(source.activeSelf);
-            return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
+            return copy;
         }
 
         public static void Destroy(Object obj)
@@ -86,8 +86,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
         /// <summary>Activating runs Awake on behaviours not yet awake; deactivating ends the coroutines.</summary>
         public void SetActive(bool value)
