@@ -28,7 +28,7 @@ public class PutOnTrack : MonoBehaviour
     public GameObject btn;
     private void Start()
     {
-
+        LevelSelection();
 
     }
 

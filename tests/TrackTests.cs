@@ -21,21 +21,25 @@ public class TrackTests : GameTest
     }
 
     [Fact]
-    public void SavedLevelSetsUpItsChaseAndTheButtonsLoadTheirScenes()
+    public void SavedLevelSetsUpItsChaseWhenTheSceneStartsAndTheButtonsLoadTheirScenes()
     {
         Host.Reset(3);
-        PlayerPrefs.SetInt("Level", 4);
+        PlayerPrefs.SetInt("Level", 1);
         PutOnTrack track = Track();
-        track.LevelSelection();
-        Assert.True(track.enemyCar4.activeSelf && track.arrow4.activeSelf && track.path4.gameObject.activeSelf);
-        Assert.False(track.enemyCar3.activeSelf);
-        var mover = track.enemyCar4.GetComponent<splineMove>();
-        Assert.Same(track.path4, mover.pathContainer);
-        Assert.Equal(19f, mover.speed);
-        Assert.Equal(40f, LevelManager2.Instance.Time);
-        Near(new Vector3(395, 0, -20), track.Car.transform.position);
-        Near(new Vector3(0, 0, 10), track.Car.GetComponent<Rigidbody>().velocity);
-        Near(new Vector3(395, 10, -20), track.Cam.transform.position);
+        GameObject turn = Obj("turn");
+        turn.transform.position = new Vector3(100, 0, 100);
+        track.path1.waypoints = new[] { turn.transform };
+        TimeScript timer = Add<TimeScript>("timer");
+        Host.Run(2.5f);
+        Assert.True(track.enemyCar1.activeSelf && track.arrow1.activeSelf && track.path1.gameObject.activeSelf);
+        Assert.False(track.enemyCar2.activeSelf);
+        var mover = track.enemyCar1.GetComponent<splineMove>();
+        Assert.Same(track.path1, mover.pathContainer);
+        Assert.Equal(13f, mover.speed);
+        Near(new Vector3(100, 0, 13 * 2.48f), track.enemyCar1.transform.position);
+        Near(new Vector3(95, 0, -5), track.Car.transform.position);
+        Near(new Vector3(5, 0, 0), track.Car.GetComponent<Rigidbody>().velocity);
+        Assert.Equal("00:28", timer.time.text);
 
         track.BtnNextLevel();
         Assert.Equal("SCene2", Host.RequestedScene);
@@ -48,7 +52,7 @@ public class TrackTests : GameTest
     }
 
     [Fact]
-    public void LevelElevenAddsThirtySecondsLevelOneSetsThirtyAndLevelZeroChangesNothing()
+    public void LevelElevenAddsThirtySecondsLevelsOneAndThirteenSetThirtyAndLevelZeroChangesNothing()
     {
         LevelManager2.Instance.Time = 12;
         PlayerPrefs.SetInt("Level", 11);
@@ -59,6 +63,11 @@ public class TrackTests : GameTest
 
         PlayerPrefs.SetInt("Level", 1);
         track.LevelSelection();
+        Assert.Equal(30f, LevelManager2.Instance.Time);
+
+        PlayerPrefs.SetInt("Level", 13);
+        track.LevelSelection();
+        Assert.True(track.enemyCar3.activeSelf && track.arrow3.activeSelf && track.path3.gameObject.activeSelf);
         Assert.Equal(30f, LevelManager2.Instance.Time);
 
         Host.Reset();
