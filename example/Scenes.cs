@@ -98,9 +98,9 @@ public static class Scenes
             GameObject vehicle = Obj(car, false);
             vehicle.AddComponent<RCCCarControllerV2>();
             vehicle.AddComponent<Rigidbody>();
+            vehicle.tag = "Player";
             Set(c, car, vehicle);
         }
-        c.van.tag = "Player";
         GameObject sceneWaypoint = c.waypoint;
         for (int i = 1; i <= 10; i++)
         {

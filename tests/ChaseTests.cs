@@ -118,6 +118,7 @@ public class ChaseTests : GameTest
     [Fact]
     public void RammingTheFleeingCarStopsItShowsTheArrestAndSavesTheWin()
     {
+        PlayerPrefs.SetInt("vehicle", 1);
         Scenes.Chase chase = Chase(PlayerPosition.Position1);
         CustomController game = chase.controller;
         GameObject fleeing = chase.enemies[1];
@@ -126,8 +127,9 @@ public class ChaseTests : GameTest
         StartRace(chase);
         Host.Run(1, 0.05f);
 
-        Host.Collide(fleeing, game.truck);
+        Host.Collide(fleeing, Obj("traffic"));
         Assert.False(CarChase.hit);
+        Assert.Same(game.truck, game.vihecal);
         game.vihecal.transform.position = fleeing.transform.position;
         Host.Collide(fleeing, game.vihecal);
         Assert.True(CarChase.hit);
@@ -161,6 +163,7 @@ public class ChaseTests : GameTest
         {
             Host.Reset();
             PlayerPrefs.SetInt("Environment", environment);
+            PlayerPrefs.SetInt("vehicle", environment);
             PlayerPrefs.SetInt("YourTotalScore", 1500);
             PlayerPrefs.SetInt("OpenLevels", 3);
             Scenes.Chase chase = Chase(PlayerPosition.Position2, raceStart: false);
