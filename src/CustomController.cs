@@ -516,8 +516,8 @@ public class CustomController : MonoBehaviour
     }
 
     /// <summary>
-    /// Example: 75.4 seconds gives min 1, sec 15 and shows "01:15". Under ten seconds of the last
-    /// minute shows "00 : 07". The {0:00} format has no effect on strings, so padding comes from
+    /// Example: 75.4 seconds gives min 1, sec 15 and shows "01:15". Seconds under ten show as
+    /// "01 : 05" or "00 : 07". The {0:00} format has no effect on strings, so padding comes from
     /// the prefixes.
     /// </summary>
     void Timer()
@@ -528,7 +528,7 @@ public class CustomController : MonoBehaviour
             sec = (int)timer % 60;
             minsString = string.Empty + min;
             secString = string.Empty + sec;
-            if ( sec < 10 && min == 0 )
+            if ( sec < 10 )
             {
                 secString = "0" + secString;
                 int seconds = int.Parse(secString);

@@ -88,7 +88,9 @@ public class ChaseTests : GameTest
         CustomController game = Chase(PlayerPosition.Position1, 76, raceStart: false).controller;
         Host.Frame(0.6f);
         Assert.Equal("01:15", game.timeText.text);
-        Host.Frame(68);
+        Host.Frame(10);
+        Assert.Equal("01 : 05", game.timeText.text);
+        Host.Frame(58);
         Assert.Equal("00 : 07", game.timeText.text);
         Assert.False(game.loseDialog.activeSelf);
         Host.Frame(8);
