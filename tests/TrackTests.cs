@@ -36,6 +36,7 @@ public class TrackTests : GameTest
         var mover = track.enemyCar1.GetComponent<splineMove>();
         Assert.Same(track.path1, mover.pathContainer);
         Assert.Equal(13f, mover.speed);
+        // The rival starts moving on the second of the 125 frames.
         Near(new Vector3(100, 0, 13 * 2.48f), track.enemyCar1.transform.position);
         Near(new Vector3(95, 0, -5), track.Car.transform.position);
         Near(new Vector3(5, 0, 0), track.Car.GetComponent<Rigidbody>().velocity);
