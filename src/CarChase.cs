@@ -24,12 +24,12 @@ public class CarChase : MonoBehaviour
 
 	/// <summary>
 	/// Unity runs an IEnumerator collision handler as a coroutine, so the waits below hold up only
-	/// this handler. Only "Player" tagged objects count.
+	/// this handler. Only "Player" tagged objects count, and only the first catch.
 	/// </summary>
 	public IEnumerator OnCollisionEnter(Collision collision)
 	{
 		Debug.Log("Car Collision");
-		if (collision.gameObject.tag == "Player")
+		if (collision.gameObject.tag == "Player" && !hit)
 		{
 			// WaitForSeconds uses scaled time, so at 0.8 the 5 second wait below lasts 6.25 real
 			// seconds.
@@ -45,7 +45,7 @@ public class CarChase : MonoBehaviour
 			ChaseCar1.GetComponent<Waypoint>().enabled = false;
 			Debug.Log("here");
 			ChaseCar1.transform.position = new Vector3(ChaseCar1.transform.position.x, ChaseCar1.transform.position.y + 1.4f, ChaseCar1.transform.position.z);
-			ChaseCar1.transform.rotation = Quaternion.Euler(ChaseCar1.transform.rotation.x, ChaseCar1.transform.rotation.y, ChaseCar1.transform.rotation.z + 90f);
+			ChaseCar1.transform.rotation = Quaternion.Euler(ChaseCar1.transform.eulerAngles.x, ChaseCar1.transform.eulerAngles.y, ChaseCar1.transform.eulerAngles.z + 90f);
 			ChaseCar1.GetComponent<SWS.splineMove>().speed = 0f;
 			yield return new WaitForSeconds(0.23f);
 			Ani.SetActive(true);

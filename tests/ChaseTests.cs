@@ -133,6 +133,7 @@ public class ChaseTests : GameTest
         Assert.False(CarChase.hit);
         Assert.Same(game.truck, game.vihecal);
         game.vihecal.transform.position = fleeing.transform.position;
+        fleeing.transform.rotation = Quaternion.Euler(0, 120, 0);
         Host.Collide(fleeing, game.vihecal);
         Assert.True(CarChase.hit);
         Assert.Equal(0f, fleeing.GetComponent<splineMove>().speed);
@@ -140,8 +141,10 @@ public class ChaseTests : GameTest
         Host.Frame(0.05f);
         string timer = game.timeText.text;
         Vector3 stopped = fleeing.transform.position;
+        Host.Collide(fleeing, game.vihecal);
         Host.Run(0.5f, 0.05f);
         Assert.Equal(stopped, fleeing.transform.position);
+        Near(new Vector3(0, 120, 90), fleeing.transform.eulerAngles);
         Assert.True(caught.Ani.activeSelf && caught.ene1.activeSelf);
         Assert.False(caught.ene2.activeSelf || caught.End.activeSelf);
         Near(new Vector3(5, 0, 5), game.vihecal.transform.position);
