@@ -53,7 +53,7 @@ public class TrackTests : GameTest
     }
 
     [Fact]
-    public void LevelElevenAddsThirtySecondsLevelsOneAndThirteenSetThirtyAndLevelZeroChangesNothing()
+    public void LevelsElevenToFifteenAddThirtySecondsLevelsOneToFiveSetTheirOwnAndLevelZeroChangesNothing()
     {
         LevelManager2.Instance.Time = 12;
         PlayerPrefs.SetInt("Level", 11);
@@ -62,21 +62,21 @@ public class TrackTests : GameTest
         Assert.Equal(42f, LevelManager2.Instance.Time);
         Assert.True(track.enemyCar1.activeSelf);
 
-        PlayerPrefs.SetInt("Level", 1);
-        track.LevelSelection();
-        Assert.Equal(30f, LevelManager2.Instance.Time);
-
-        PlayerPrefs.SetInt("Level", 13);
-        track.LevelSelection();
+        // Each level's own time, then 30 more for its repeat ten levels on.
+        foreach (var (level, time) in new[] { (1, 30f), (12, 60f), (2, 50f), (13, 80f), (14, 110f), (4, 40f), (15, 70f) })
+        {
+            PlayerPrefs.SetInt("Level", level);
+            track.LevelSelection();
+            Assert.Equal(time, LevelManager2.Instance.Time);
+        }
         Assert.True(track.enemyCar3.activeSelf && track.arrow3.activeSelf && track.path3.gameObject.activeSelf);
-        Assert.Equal(30f, LevelManager2.Instance.Time);
 
         Host.Reset();
         PlayerPrefs.SetInt("Level", 0);
         track = Track();
         track.Car.transform.position = new Vector3(1, 2, 3);
         track.LevelSelection();
-        Assert.Equal(30f, LevelManager2.Instance.Time);
+        Assert.Equal(70f, LevelManager2.Instance.Time);
         Near(new Vector3(1, 2, 3), track.Car.transform.position);
         Assert.False(track.enemyCar1.activeSelf);
     }
