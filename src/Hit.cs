@@ -6,7 +6,7 @@ public class Hit : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision collision) {
 		// Only impacts above 5 break the object; lighter touches leave it whole.
-		if (collision.impactForceSum.magnitude > 5.0f){
+		if (collision.relativeVelocity.magnitude > 5.0f){
 			DestroyIt();
 		}
 

@@ -4,11 +4,11 @@ public class TraficBendCone : MonoBehaviour
 {
     public GameObject DestroyedObject;
     /// <summary>
-    /// Breaks only when the summed impact force exceeds 5. DestroyedObject is optional.
+    /// Breaks only when the impact speed exceeds 5. DestroyedObject is optional.
     /// </summary>
     private void OnCollisionEnter(Collision collision)
     {
-        if (collision.impactForceSum.magnitude > 5)
+        if (collision.relativeVelocity.magnitude > 5)
         {
             DestroyIt();
         }

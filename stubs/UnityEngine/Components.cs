@@ -26,7 +26,10 @@ namespace UnityEngine
     public class Collision
     {
         public GameObject gameObject { get; internal set; }
-        public Vector3 impactForceSum { get; internal set; }
+        public Vector3 relativeVelocity { get; internal set; }
+        /// <summary>Obsolete in the engine, where it always reads zero.</summary>
+        [System.Obsolete("Use relativeVelocity")]
+        public Vector3 impactForceSum => Vector3.zero;
     }
 
     public class Collider : Component

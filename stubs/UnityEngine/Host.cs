@@ -93,9 +93,9 @@ namespace UnityEngine
             if (down) held.Add(key); else held.Remove(key);
         }
 
-        /// <summary>Sends OnCollisionEnter to the target's behaviours, as when other hits it.</summary>
+        /// <summary>Sends OnCollisionEnter to the target's behaviours, as when other hits it at the given relative speed.</summary>
         public static void Collide(GameObject target, GameObject other, Vector3 impact = default) =>
-            Send(target, "OnCollisionEnter", new Collision { gameObject = other, impactForceSum = impact });
+            Send(target, "OnCollisionEnter", new Collision { gameObject = other, relativeVelocity = impact });
 
         /// <summary>Sends OnTriggerEnter to the target's behaviours, as when other enters it.</summary>
         public static void Trigger(GameObject target, GameObject other) =>
