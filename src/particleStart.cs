@@ -22,8 +22,7 @@ public class particleStart : MonoBehaviour
 			Player.transform.rotation = Quaternion.identity;
 			Player.transform.position = new Vector3(End.transform.position.x, End.transform.position.y, End.transform.position.z);
 			Player.transform.rotation = rot1;
-			// rot1.y is the quaternion's y component, not an angle in degrees.
-			Cam.transform.rotation = Quaternion.Euler(0, -rot1.y, 0);
+			Cam.transform.rotation = Quaternion.Euler(0, rot1.eulerAngles.y, 0);
 			Time.timeScale = 0.3f;
             // At timeScale 0.3 this scaled wait takes about one real second.
             yield return new WaitForSeconds(0.3f);

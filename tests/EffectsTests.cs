@@ -129,6 +129,7 @@ public class EffectsTests : GameTest
         Host.Trigger(jump.gameObject, player);
         Near(new Vector3(10, 0, 10), player.transform.position);
         Assert.Equal(90, player.transform.eulerAngles.y, 3);
+        Assert.Equal(90, jump.Cam.transform.eulerAngles.y, 3);
         Assert.False(player.GetComponent<RCCCarControllerV2>().enabled);
         Assert.Equal(0.3f, Time.timeScale);
         Host.Run(1.1f, 0.05f);
