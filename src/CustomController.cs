@@ -371,7 +371,7 @@ public class CustomController : MonoBehaviour
 
     /// <summary>
     /// Saves the mode so the next Awake applies it, and restores time scale 1 because Setting froze
-    /// it.
+    /// it, with the sounds and route marker that the pause hid.
     /// </summary>
     public void Steering()
     {
@@ -385,6 +385,7 @@ public class CustomController : MonoBehaviour
         sound1.SetActive(true);
         sound2.SetActive(true);
         sound3.SetActive(true);
+        waypoint.SetActive(true);
     }
 
     public void Accelerometer()
@@ -399,6 +400,7 @@ public class CustomController : MonoBehaviour
         sound1.SetActive(true);
         sound2.SetActive(true);
         sound3.SetActive(true);
+        waypoint.SetActive(true);
     }
     public void LeftRight()
     {
@@ -412,6 +414,7 @@ public class CustomController : MonoBehaviour
         sound1.SetActive(true);
         sound2.SetActive(true);
         sound3.SetActive(true);
+        waypoint.SetActive(true);
     }
 
     /// <summary>

@@ -167,6 +167,7 @@ public class SelectionTests : GameTest
 
         CustomController game = Chase(PlayerPosition.Position1, raceStart: false).controller;
         Host.Frame(0.02f);
+        game.paused();
         game.Setting();
         Assert.Equal(0f, Time.timeScale);
         game.LeftRight();
@@ -175,6 +176,7 @@ public class SelectionTests : GameTest
         Assert.True(car.enabled && car.mobileController);
         Assert.False(car.useAccelerometerForSteer || car.steeringWheelControl);
         Assert.False(game.setting.activeSelf);
+        Assert.True(game.waypoint.activeSelf);
         Assert.Equal(1f, Time.timeScale);
 
         Settings settings = Add<Settings>();
