@@ -4,6 +4,7 @@ public class CrateToStar : MonoBehaviour
 {
     public float topPosition;
     bool check1;
+    bool collected;
     Vector3 vv;
     Vector3 vv1;
     void Start()
@@ -13,9 +14,10 @@ public class CrateToStar : MonoBehaviour
     }
     private void OnTriggerEnter(Collider collision)
     {
-        if(collision.gameObject.tag =="Player")
+        if(collision.gameObject.tag =="Player" && !collected)
         {
-            // Adds one coin each time a Player-tagged collider enters the trigger.
+            // Adds one coin the first time a Player-tagged collider enters the trigger.
+            collected = true;
             GameManager.Instance.CoinCollected = GameManager.Instance.CoinCollected +1;
             // The rise animation starts from Update on the next frame.
             check1 = true;
@@ -28,8 +30,8 @@ public class CrateToStar : MonoBehaviour
     {
         if(check1)
         {
-            // A relative rise of 8 units over 2 s, then hideObj runs on this object.
-            iTween.MoveBy(gameObject, iTween.Hash("y", 8, "time", 2f, "easeType", iTween.EaseType.linear, "oncomplete", "hideObj", "oncompletetarget", gameObject));
+            // A relative rise of topPosition units over 2 s, then hideObj runs on this object.
+            iTween.MoveBy(gameObject, iTween.Hash("y", topPosition, "time", 2f, "easeType", iTween.EaseType.linear, "oncomplete", "hideObj", "oncompletetarget", gameObject));
 
             check1 = false;
         }

@@ -16,5 +16,10 @@ public class EndChase : MonoBehaviour
     {
         Debug.Log("Chase Ends here");
     }
+
+    void OnDestroy()
+    {
+        SWS.splineMove.onEndDelegate -= EndCarChase;
+    }
     
 }
