@@ -62,7 +62,7 @@ public class TrackTests : GameTest
         Assert.Equal(42f, LevelManager2.Instance.Time);
         Assert.True(track.enemyCar1.activeSelf);
 
-        // Each level's own time, then 30 more for its repeat ten levels on.
+        // Levels 1 to 5 set their own time; ten levels on, 30 seconds are added to what is left.
         foreach (var (level, time) in new[] { (1, 30f), (12, 60f), (2, 50f), (13, 80f), (14, 110f), (4, 40f), (15, 70f) })
         {
             PlayerPrefs.SetInt("Level", level);
