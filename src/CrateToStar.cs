@@ -3,14 +3,14 @@ using UnityEngine;
 public class CrateToStar : MonoBehaviour
 {
     public float topPosition;
-    bool check1;
+    bool riseRequested;
     bool collected;
-    Vector3 vv;
-    Vector3 vv1;
+    Vector3 raisedPosition;
+    Vector3 startPosition;
     void Start()
     {
-        vv1 = gameObject.transform.localPosition;
-        vv = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y+topPosition, gameObject.transform.localPosition.z);
+        startPosition = gameObject.transform.localPosition;
+        raisedPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y+topPosition, gameObject.transform.localPosition.z);
     }
     private void OnTriggerEnter(Collider collision)
     {
@@ -20,7 +20,7 @@ public class CrateToStar : MonoBehaviour
             collected = true;
             GameManager.Instance.CoinCollected = GameManager.Instance.CoinCollected +1;
             // The rise animation starts from Update on the next frame.
-            check1 = true;
+            riseRequested = true;
             Debug.Log("Coins"+GameManager.Instance.CoinCollected);
         }
     }
@@ -28,12 +28,12 @@ public class CrateToStar : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(check1)
+        if(riseRequested)
         {
             // A relative rise of topPosition units over 2 s, then hideObj runs on this object.
             iTween.MoveBy(gameObject, iTween.Hash("y", topPosition, "time", 2f, "easeType", iTween.EaseType.linear, "oncomplete", "hideObj", "oncompletetarget", gameObject));
 
-            check1 = false;
+            riseRequested = false;
         }
     }
     /// <summary>
