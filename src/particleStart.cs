@@ -5,8 +5,8 @@ public class particleStart : MonoBehaviour
 {
 	public GameObject Player;
 	public GameObject End;
-    private Quaternion rot;
-    private Quaternion rot1;
+    private Quaternion camRotation;
+    private Quaternion endRotation;
     public GameObject Cam;
 
 
@@ -17,12 +17,12 @@ public class particleStart : MonoBehaviour
             // The car controller is disabled while the car is moved, so its own physics does not
             // fight the teleport.
             Player.GetComponent<RCCCarControllerV2>().enabled = false;
-			rot = Cam.transform.rotation;
-			rot1 = End.transform.rotation;
+			camRotation = Cam.transform.rotation;
+			endRotation = End.transform.rotation;
 			Player.transform.rotation = Quaternion.identity;
 			Player.transform.position = new Vector3(End.transform.position.x, End.transform.position.y, End.transform.position.z);
-			Player.transform.rotation = rot1;
-			Cam.transform.rotation = Quaternion.Euler(0, rot1.eulerAngles.y, 0);
+			Player.transform.rotation = endRotation;
+			Cam.transform.rotation = Quaternion.Euler(0, endRotation.eulerAngles.y, 0);
 			Time.timeScale = 0.3f;
             // At timeScale 0.3 this scaled wait takes about one real second.
             yield return new WaitForSeconds(0.3f);
