@@ -534,7 +534,6 @@ public class CustomController : MonoBehaviour
             if ( sec < 10 )
             {
                 secString = "0" + secString;
-                int seconds = int.Parse(secString);
                 Debug.Log("Time is :" + secString);
             }
             if ( min < 10 )
