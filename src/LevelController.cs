@@ -59,8 +59,7 @@ public class LevelController : MonoBehaviour {
 		// GamePlay indexes levels by this value, so it is pulled back under 10; Range on ints
 		// excludes the top, giving 5 to 8.
 		if(PlayerPrefs.GetInt("OpenLevels")>=10){
-			int num = UnityEngine.Random.Range(5,9);
-			PlayerPrefs.SetInt("OpenLevels", num);
+			PlayerPrefs.SetInt("OpenLevels", UnityEngine.Random.Range(5,9));
 		
 		}
 		levelsLenght = levels.Length;
