@@ -11,7 +11,7 @@ public class PlayerPreFX
      /// Stored as 1 or 0. Any other stored number, or a missing key, reads as false.
      /// </summary>
      public static bool GetBool(string name) {
-         return PlayerPrefs.GetInt(name) == 1 ? true : false;
+         return PlayerPrefs.GetInt(name) == 1;
      }
 
      public static bool GetBool(string name, bool defaultValue) {
